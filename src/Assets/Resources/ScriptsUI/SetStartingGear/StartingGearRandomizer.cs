@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class StartingGearRandomizer : MonoBehaviour {
+
+	public Transform randomStartingGearContainer;
+	
+	void OnEnable () {
+		Messenger.AddListener("StartedNewGame", OnStartedNewGame);
+	}
+	
+	void OnDisable () {
+		Messenger.RemoveListener("StartedNewGame", OnStartedNewGame);
+	}
+	
+	void OnStartedNewGame () {
+		GenerateRandomStartingGear();
+	}
+	
+	void GenerateRandomStartingGear () {
+		int itemCount = randomStartingGearContainer.childCount;
+		
+		if (itemCount == 0) {
+			return;
+		}
+		
+		int selectedItemNr = Random.Range(0,itemCount);
+		Transform selectedItem = randomStartingGearContainer.GetChild(selectedItemNr);
+		GameObject selecItemGO = selectedItem.gameObject;
+		
+		for (int i=0; i < itemCount; i++) {
+			Transform child = randomStartingGearContainer.GetChild(0);
+			GameObject childGO = child.gameObject;
+			MultipleRemaining multipleremaining = childGO.GetComponent<MultipleRemaining>();
+			multipleremaining.ReduceRemainingCountToZero();
+		}
+		
+		MultipleRemaining selectedMultipleRemaining = selecItemGO.GetComponent<MultipleRemaining>();
+		selectedMultipleRemaining.IncreaseRemainingCountToAfterRandomizedStartingGearSelection();
+	}
+	
+}

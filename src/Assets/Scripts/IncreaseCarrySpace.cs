@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class IncreaseCarrySpace : MonoBehaviour {
+
+	public int increasesCarrySpaceBy;
+
+	public int GetIncreasesCarrySpaceBy() {
+		return this.increasesCarrySpaceBy;
+	}
+
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+using System.Collections;
+
+public class LoadScenario : MonoBehaviour {
+	public bool triggered;
+
+	public string nextLevelName = "survival";
+
+	void Start () {
+	
+	}
+
+	public void LoadNextScenario () {
+		if (!triggered) {
+			// for some reason this toggles multiple times
+			triggered = true;
+			StartCoroutine("LoadNextLevelDelay");
+		}
+	}
+
+	public void StartNewGame (int scenarioSaveSlot) {
+		if (!triggered) {
+			var key = "scenario_" + scenarioSaveSlot.ToString() + "_savegameexists";
+			int val = 0;
+			PlayerPrefs.SetInt(key, val);
+
+			triggered = true;
+			StartCoroutine("LoadNextLevelDelay");
+		}
+	}
+
+	IEnumerator LoadNextLevelDelay () {
+		yield return new WaitForSeconds(0.5f);
+		Application.LoadLevel(nextLevelName);
+	}
+}

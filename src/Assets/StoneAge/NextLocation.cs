@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class NextLocation : MonoBehaviour {
+	
+	void Start () {
+	}
+	
+	void Update () {
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TerrainTileGenerator : MonoBehaviour {
+    public Sprite[] image;
+
+    // Use this for initialization
+    void Start() {
+        Sprite terrainTypes = image[UnityEngine.Random.Range(0, image.Length)];
+
+        Image terrainRenderer = gameObject.GetComponent<Image>();
+
+
+        terrainRenderer.sprite = terrainTypes;
+    }
+
+    // Update is called once per frame
+    void Update() {
+    }
+}

@@ -1,0 +1,7 @@
+public enum iTweenFSMType
+{
+    all,
+    move, rotate, scale,
+    shake, position, value,
+    look
+}

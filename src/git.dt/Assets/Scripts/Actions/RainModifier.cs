@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class RainModifier : MonoBehaviour {
+
+    private MultipleRemaining rain;
+    public MultipleRemaining daysSurvived;
+
+	// Use this for initialization
+	void Start () {
+        rain = this.GetComponent<MultipleRemaining>();
+
+    }
+	
+	private void OnEnable()
+    {
+        Messenger.AddListener("AboutMidNightBegins", OnAboutMidNightBegins);
+    }
+
+    private void OnDisable()
+    {
+        Messenger.RemoveListener("AboutMidNightBegins", OnAboutMidNightBegins);
+    }
+
+    private void OnAboutMidNightBegins()
+    {
+        if(daysSurvived.GetRemainingCount() < 2)
+        {
+            return;
+        }
+
+        int rainProbability = Random.Range(0, 100);
+
+        if(rainProbability < 50)
+        {
+            int val = 0;
+            val = 30 + Random.Range(0, 600);
+
+            rain.SetRemainingCountTo(val);
+        }
+    }
+}

@@ -5,18 +5,19 @@ public class SetHasGameInProgress : MonoBehaviour {
 	public bool ResetHasGameInProgress;
 	public bool LoadGameIfInProgress;
 	public GameObject loadGameScreen;
+	public int scenarioSaveSlot = 1;
 
 	private MultipleRemaining remaining;
 
 	void OnEnable () {
-		Messenger.AddListener("SaveGame", OnSaveGame);
+		Messenger<int>.AddListener("SaveGame", OnSaveGame);
 	}
 
 	void OnDisable () {
-		Messenger.RemoveListener("SaveGame", OnSaveGame);
+		Messenger<int>.RemoveListener("SaveGame", OnSaveGame);
 	}
 
-	void OnSaveGame () {
+	void OnSaveGame (int scenario) {
 		SetHasSaveGame(true);
 	}
 
@@ -26,7 +27,7 @@ public class SetHasGameInProgress : MonoBehaviour {
 		}
 
 		if (LoadGameIfInProgress && HasSaveGame()) {
-			Messenger.Broadcast("LoadGame");
+			Messenger<int>.Broadcast("LoadGame", scenarioSaveSlot);
 			loadGameScreen.SetActive(true);
 			StartCoroutine("DelayedHideLoadScreen");
 		}

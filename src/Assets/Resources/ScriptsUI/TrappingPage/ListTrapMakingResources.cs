@@ -4,11 +4,11 @@ using UnityEngine.UI;
 public class ListTrapMakingResources : MonoBehaviour {
 	
 	public GameObject trapResourcesText;
-	private CraftingHandler trapHandler;
+	private RecipeHandler trapHandler;
 	public Text trapresourcesText;
 	
 	void Start () {
-		trapHandler = gameObject.GetComponent<CraftingHandler>();
+		trapHandler = gameObject.GetComponent<RecipeHandler>();
 	}
 	
 	public void UpdateTrapResourcesText () {

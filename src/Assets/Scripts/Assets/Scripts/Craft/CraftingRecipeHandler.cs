@@ -85,6 +85,7 @@ public class CraftingRecipeHandler : MonoBehaviour {
 		} else if (UnityEngine.Random.Range (0, 100) < selectedcraftingRecipe.oddsOfBreakingRequiredGearOnFailure) { 
 			// required item breaks
 			genericActionHandler.ShowActionUI (selectedcraftingRecipe.GetCraftActionTitle (), selectedcraftingRecipe.GetRequiredGearBreaks().gameObject.name + " breaks!", 0,breakRequiredGearAudio);
+			selectedcraftingRecipe.GetRequiredGearBreaks().ReduceRemainingCountByOne ();
 		} else {
 			// failed to craft..
 			genericActionHandler.ShowActionUI (selectedcraftingRecipe.GetCraftActionTitle (), selectedcraftingRecipe.GetCraftActionFailedText(), timeNeeded, selectedcraftingRecipe.GetCraftingAudioClip ());

@@ -73,4 +73,12 @@ public class RecipeHandler : MonoBehaviour
 		selectedRecipe = null;
 		selectedRecipeContainer.SetActive (false);
 	}
+
+	public GameObject GetSelectedRecipe ()
+	{
+		if (selectedRecipe == null) {
+			return null;
+		}
+		return selectedRecipe.gameObject;
+	}
 }

@@ -14,6 +14,10 @@ public abstract class SceneTest
 	protected GameTimeTicks clock;
 	protected MultipleRemaining dayMinutes, days, energy, stamina;
 	protected readonly List<string> heard = new List<string>();
+	protected SaveLoadGameHandler saveLoad;
+	protected LocationHandler locations;
+	protected LocationArea start, forest, lake;
+	protected MultipleRemaining miles;
 
 	protected SceneTest()
 	{
@@ -25,32 +29,91 @@ public abstract class SceneTest
 	protected void Build(Action more)
 	{
 		Engine.Load(() => {
-			dayMinutes = Count("Day minutes", 1440, 1440);
-			dayMinutes.gameObject.AddComponent<DaylightModifier>();
-			clock = Add<GameTimeTicks>();
-			clock.dayMinutes = dayMinutes;
-			days = Count("Days survived", 1);
-			days.gameObject.tag = "DaysSurvived";
-			days.gameObject.AddComponent<DaysSurvivedModifier>();
-			energy = Count("Energy", 500, 1000);
-			stamina = Count("Stamina", 50, 100);
-			actions = Add<GenericActionHandler>();
-			actions.gameObject.tag = "GenericActionHandler";
-			actions.gameObject.AddComponent<AudioSource>();
-			actions.energy = energy;
-			actions.stamina = stamina;
-			actions.showExhaustedModifier = Go("Exhausted", false);
-			actions.showStaminaExhaustedModifier = Go("No stamina", false);
-			actions.genericActionContainer = Go("Action", false);
-			actions.actionTitle = Label();
-			actions.actionTime = Label();
-			actions.actionResultText = Label();
-			actions.ActionResultContainer = Go("Result");
-			actions.progressbarContainer = Go("Progress");
-			Add<ToggleVibrateSettings>().gameObject.tag = "VibrateHandler";
+			Core();
 			more();
 		});
 		Frame();
+	}
+
+	protected void Core()
+	{
+		dayMinutes = Count("Day minutes", 1440, 1440);
+		dayMinutes.gameObject.AddComponent<DaylightModifier>();
+		clock = Add<GameTimeTicks>();
+		clock.dayMinutes = dayMinutes;
+		days = Count("Days survived", 1);
+		days.gameObject.tag = "DaysSurvived";
+		days.gameObject.AddComponent<DaysSurvivedModifier>();
+		energy = Count("Energy", 500, 1000);
+		stamina = Count("Stamina", 50, 100);
+		actions = Add<GenericActionHandler>();
+		actions.gameObject.tag = "GenericActionHandler";
+		actions.gameObject.AddComponent<AudioSource>();
+		actions.energy = energy;
+		actions.stamina = stamina;
+		actions.showExhaustedModifier = Go("Exhausted", false);
+		actions.showStaminaExhaustedModifier = Go("No stamina", false);
+		actions.genericActionContainer = Go("Action", false);
+		actions.actionTitle = Label();
+		actions.actionTime = Label();
+		actions.actionResultText = Label();
+		actions.ActionResultContainer = Go("Result");
+		actions.progressbarContainer = Go("Progress");
+		Add<ToggleVibrateSettings>().gameObject.tag = "VibrateHandler";
+	}
+
+	// SaveLoadGameHandler (slot 1) and LocationHandler with SaveLoadLocation: the crash site leads to the forest and the lake.
+	protected void AddLocations()
+	{
+		saveLoad = Add<SaveLoadGameHandler>();
+		saveLoad.gameObject.tag = "SaveLoadGameHandler";
+		saveLoad.scenarioSaveSlot = 1;
+		miles = Count("Miles from safety", 30, 30);
+		locations = Add<LocationHandler>();
+		SaveLoadLocation saveLoadLocation = locations.gameObject.AddComponent<SaveLoadLocation>();
+		start = Area("Crash site");
+		forest = Area("Forest");
+		lake = Area("Lake");
+		start.leadsToLocation = forest.leadsToLocation = lake.leadsToLocation = new[] { forest, lake };
+		saveLoadLocation.locations = new[] { start, forest, lake };
+		locations.startingLocation = start;
+		locations.genericAction = actions;
+		locations.travelContainer = Go();
+		locations.actionContainer = Go();
+		locations.victoryUI = Go("Victory", false);
+		locations.foundSomethingContainer = Go("Found", false);
+		locations.foundSomethingText = Label();
+		locations.currentLocationText = Label();
+		locations.currentLocationText2 = Label();
+		locations.travelProgress = miles;
+		locations.daysSurvived = days;
+		locations.theEndButton = Go("The end", false);
+		locations.resultTexts = Label();
+		locations.locationArea = new GameObject[3];
+		for (int i = 0; i < 3; i++) {
+			LocationAreaUI panel = Add<LocationAreaUI>();
+			panel.title = Label();
+			panel.extraResources = Label();
+			panel.closerToSafety = Label();
+			panel.travelTime = Label();
+			panel.wood = Go();
+			panel.fish = Go();
+			panel.trap = Go();
+			panel.shelter = Go();
+			locations.locationArea[i] = panel.gameObject;
+		}
+	}
+
+	static LocationArea Area(string title)
+	{
+		LocationArea area = Add<LocationArea>(title);
+		area.title = title;
+		area.locationBackgroundGO = Go(title, false);
+		area.closerToSafetyMin = 2;
+		area.closerToSafetyMax = 4;
+		area.travelTimeMin = area.travelTimeMax = 2;
+		area.findSomething = area.hasResources = new MultipleRemaining[0];
+		return area;
 	}
 
 	protected static void Frame(int count = 1)

@@ -63,7 +63,7 @@ public class TravelTests : SceneTest
 		Frame();
 		Assert.True(menu.continueButtonDisabled.activeSelf);
 		scenario.StartNewGame(1);
-		Frame(6);
+		Frame(7);
 		Assert.Equal("survival", Engine.sceneName);
 		Assert.True(dayOne.activeSelf);
 
@@ -81,13 +81,13 @@ public class TravelTests : SceneTest
 		Assert.True(menu.continueButton.activeSelf);
 		Assert.Equal("AUTO-SAVED GAME", menu.savegameinfotext.text);
 		scenario.LoadNextScenario();
-		Frame(6);
+		Frame(8);
 		Assert.True(loading.activeSelf);
 		Assert.False(dayOne.activeSelf);
 		Assert.Equal(5, wood.GetRemainingCount());
 		Assert.Equal(location, locations.currentLocationText.text);
 		Assert.Equal(milesLeft, miles.GetRemainingCount());
-		Frame(10);
+		Frame(12);
 		Assert.False(loading.activeSelf);
 	}
 

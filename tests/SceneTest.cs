@@ -59,6 +59,8 @@ public abstract class SceneTest
 		actions.actionResultText = Label();
 		actions.ActionResultContainer = Go("Result");
 		actions.progressbarContainer = Go("Progress");
+		actions.progressbarContainer.AddComponent<RectTransform>();
+		actions.progressbarContainer.AddComponent<GenericActionProgressbar>();
 		Add<ToggleVibrateSettings>().gameObject.tag = "VibrateHandler";
 	}
 
@@ -104,7 +106,7 @@ public abstract class SceneTest
 		}
 	}
 
-	static LocationArea Area(string title)
+	protected static LocationArea Area(string title)
 	{
 		LocationArea area = Add<LocationArea>(title);
 		area.title = title;

@@ -100,6 +100,10 @@ public class TimeTests : SceneTest
 		Assert.Equal("1 hour", actions.actionTime.text);
 		Assert.True(actions.progressbarContainer.activeSelf);
 		Assert.False(actions.ActionResultContainer.activeSelf);
+		Frame(21);
+		Assert.False(actions.progressbarContainer.activeSelf);
+		Assert.False(actions.actionTitle.gameObject.activeSelf);
+		Assert.True(actions.ActionResultContainer.activeSelf);
 
 		stamina.SetRemainingCountTo(0);
 		actions.ShowActionUI("FISHING", "Caught a fish!", 45, null);
@@ -112,10 +116,12 @@ public class TimeTests : SceneTest
 		Assert.True(actions.showExhaustedModifier.activeSelf);
 		Assert.False(actions.showStaminaExhaustedModifier.activeSelf);
 
+		Messenger.Broadcast("FishingRodBreaks");
+		Assert.Equal("Come on... Fishing rod broke!", actions.actionResultText.text);
+		Assert.Equal("1 hour", actions.actionTime.text);
 		actions.ShowActionUI("BROKE", "Rod broke", 0, null);
 		Assert.True(actions.ActionResultContainer.activeSelf);
 		Assert.False(actions.progressbarContainer.activeSelf);
-		Assert.Equal("Rod broke", actions.actionResultText.text);
 	}
 
 	[Fact]

@@ -41,7 +41,8 @@ public class TravelTests : SceneTest
 	{
 		ShowContinueButton menu = null;
 		LoadScenario scenario = null;
-		MultipleRemaining wood = null;
+		MultipleRemaining wood = null, meat = null, spoiled = null;
+		TimeDestroys spoils = null;
 		GameObject dayOne = null, loading = null;
 		Engine.scenes["intro"] = () => {
 			menu = Add<ShowContinueButton>();
@@ -55,6 +56,9 @@ public class TravelTests : SceneTest
 			AddLocations();
 			saveLoad.secondsBetweenAutoSaves = 1;
 			wood = Count("Wood", 0);
+			meat = Count("Meat", 2);
+			spoils = meat.gameObject.AddComponent<TimeDestroys>();
+			spoils.producesPrefab = spoiled = Count("Spoiled meat", 0);
 			ShowDayOneContainer show = Add<ShowDayOneContainer>();
 			show.dayOneContainerToShowGO = dayOne = Go("Day one", false);
 			show.loadingExistingGame = loading = Go("Loading", false);
@@ -70,6 +74,11 @@ public class TravelTests : SceneTest
 		locations.TravelToLocationB();
 		string location = locations.currentLocation.title;
 		int milesLeft = miles.GetRemainingCount();
+		Assert.Equal(2, spoils.GetHoursBeforeDestroyed());
+		actions.ShowActionUI("WAITING", string.Empty, 180, null);
+		Assert.Equal(1, meat.GetRemainingCount());
+		Assert.Equal(1, spoiled.GetRemainingCount());
+		Assert.Equal(3, spoils.GetHoursBeforeDestroyed());
 		wood.SetRemainingCountTo(4);
 		Frame(11);
 		Assert.Equal(4, PlayerPrefs.GetInt("scenario_1_Wood"));
@@ -85,6 +94,8 @@ public class TravelTests : SceneTest
 		Assert.True(loading.activeSelf);
 		Assert.False(dayOne.activeSelf);
 		Assert.Equal(5, wood.GetRemainingCount());
+		Assert.Equal(1, spoiled.GetRemainingCount());
+		Assert.Equal(4, spoils.GetHoursBeforeDestroyed());
 		Assert.Equal(location, locations.currentLocationText.text);
 		Assert.Equal(milesLeft, miles.GetRemainingCount());
 		Frame(12);
@@ -94,7 +105,7 @@ public class TravelTests : SceneTest
 	[Fact]
 	public void TravelingBringsThePlayerCloserToSafetyAndTheWalkChangesWhatIsCarried()
 	{
-		MultipleRemaining cordage = null, fish = null, steps = null, fire = null, ash = null, water = null, lakes = null;
+		MultipleRemaining cordage = null, fish = null, steps = null, fire = null, ash = null, water = null, lakes = null, creeks = null;
 		GameObject shownOnTravel = null;
 		Build(() => {
 			AddLocations();
@@ -109,6 +120,10 @@ public class TravelTests : SceneTest
 			water.gameObject.AddComponent<RemoveRemainingOnTravelByValue>().removeBy = 4;
 			lakes = Count("Lakes", 0);
 			lakes.gameObject.AddComponent<ArrivedToLake>();
+			lake.leadsToLocation = new[] { Area("Creek") };
+			lake.leadsToLocation[0].leadsToLocation = new[] { lake };
+			creeks = Count("Creeks", 0);
+			creeks.gameObject.AddComponent<ArrivedToCreek>();
 			ShowOnTravel show = Add<ShowOnTravel>();
 			show.go = shownOnTravel = Go();
 			show.showAfterTraveling = true;
@@ -133,6 +148,8 @@ public class TravelTests : SceneTest
 		Assert.Equal(1, lakes.GetRemainingCount());
 		Assert.True(shownOnTravel.activeSelf);
 		Assert.False(locations.travelContainer.activeSelf);
+		locations.TravelToLocationA();
+		Assert.Equal(1, creeks.GetRemainingCount());
 	}
 
 	[Fact]

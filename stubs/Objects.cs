@@ -110,7 +110,7 @@ namespace UnityEngine
 				if (c is Behaviour b) {
 					((Behaviour)made).enabledValue = b.enabledValue;
 				}
-				if (!(c is Transform) || c.GetType() != typeof(Transform)) {
+				if (c.GetType() != typeof(Transform)) {
 					copy.Add(made);
 				}
 			}

@@ -144,25 +144,31 @@ public class TimeTests : SceneTest
 		rest.StartResting();
 		Assert.InRange(stamina.GetRemainingCount(), 67 + 21 - 3, 67 + 40 - 3);
 
-		dayMinutes.SetRemainingCountTo(300);
+		dayMinutes.SetRemainingCountTo(900);
+		Listen("NightBegins", "AboutMidNightBegins", "DayBegins");
 		rest.RestUntilMorning();
 		Assert.Equal("RESTING", actions.actionTitle.text);
+		Assert.Equal(new[] { "NightBegins", "AboutMidNightBegins", "DayBegins" }, heard);
 		Assert.Equal(1440, dayMinutes.GetRemainingCount());
 		Assert.Equal(2, days.GetRemainingCount());
-		Assert.Equal(100 - 5, stamina.GetRemainingCount());
+		Assert.Equal(100 - 15, stamina.GetRemainingCount());
 	}
 
 	[Fact]
-	public void RainFallsAboutMidnightFromDayTwoAndFillsWhatCatchesIt()
+	public void RainFallsAboutMidnightFromDayTwoFillsWhatCatchesItAndEndsWhileResting()
 	{
 		MultipleRemaining rain = null, rainwater = null, dew = null, collected = null, water = null;
 		AudioSource rainAudio = null;
+		RainAudioPlayer rainPlayer = null;
 		GameObject raining = null;
+		RestHandler rest = null;
 		Build(() => {
 			rain = Count("Rain", 0);
 			rain.gameObject.AddComponent<RainModifier>().daysSurvived = days;
 			rainAudio = rain.gameObject.AddComponent<AudioSource>();
-			rain.gameObject.AddComponent<RainAudioPlayer>().itIsRainingGO = raining = Go("Raining", false);
+			rainPlayer = rain.gameObject.AddComponent<RainAudioPlayer>();
+			rainPlayer.itIsRainingGO = raining = Go("Raining", false);
+			rainPlayer.rainVolume = 0.3f;
 			rainwater = Count("Rain water", 0);
 			rainwater.gameObject.AddComponent<IncreaseOnRain>().rain = rain;
 			dew = Count("Morning dew", 0);
@@ -175,24 +181,39 @@ public class TimeTests : SceneTest
 			SumMultipleRemaining sum = water.gameObject.AddComponent<SumMultipleRemaining>();
 			sum.a = rainwater;
 			sum.b = collected;
+			rest = Add<RestHandler>();
+			rest.DayMinutesRemaining = dayMinutes;
 		});
 
 		actions.ShowActionUI("WAITING", string.Empty, 900, null);
 		Assert.Equal(0, rain.GetRemainingCount());
-
-		actions.ShowActionUI("WAITING", string.Empty, 540, null);
+		actions.ShowActionUI("WAITING", string.Empty, 1080, null);
 		Assert.Equal(1, dew.GetRemainingCount());
 		Assert.Equal(2, days.GetRemainingCount());
 
 		UnityEngine.Random.seed = 3;
-		actions.ShowActionUI("WAITING", string.Empty, 900, null);
-		Assert.InRange(rain.GetRemainingCount(), 30, 629);
-		Assert.Equal(900, rainwater.GetRemainingCount());
-		Assert.Equal(5, collected.GetRemainingCount());
-
+		actions.ShowActionUI("WAITING", string.Empty, 360, null);
+		Assert.Equal(328, rain.GetRemainingCount());
 		Frame();
-		Assert.Equal(905, water.GetRemainingCount());
 		Assert.True(rainAudio.isPlaying);
 		Assert.True(raining.activeSelf);
+
+		int puddles = rainwater.GetRemainingCount();
+		rest.RestUntilMorning();
+		Assert.Equal(0, rain.GetRemainingCount());
+		Assert.InRange(rainwater.GetRemainingCount(), puddles + 328 - 60, puddles + 328);
+		puddles = rainwater.GetRemainingCount();
+		actions.ShowActionUI("WAITING", string.Empty, 120, null);
+		Assert.Equal(puddles, rainwater.GetRemainingCount());
+		Frame();
+		Assert.NotEqual(0, collected.GetRemainingCount());
+		Assert.Equal(puddles + collected.GetRemainingCount(), water.GetRemainingCount());
+
+		float volume = rainAudio.volume;
+		Frame();
+		Assert.True(rainAudio.volume < volume);
+		Frame(300);
+		Assert.False(rainAudio.isPlaying);
+		Assert.False(raining.activeSelf);
 	}
 }

@@ -21,12 +21,17 @@ public class GameTimeTicks : MonoBehaviour {
 			return;
 		}
 
-		Messenger<int>.Broadcast("GameTimeMinutesPassed", minutes);
+		// ticks in steps that end at each full hour, so each crossing of the day is heard on its own
+		while (minutes > 0) {
+			int step = Mathf.Min(minutes, 60 - this.minutesIntoHour);
+			minutes -= step;
+			this.minutesIntoHour += step;
+			Messenger<int>.Broadcast("GameTimeMinutesPassed", step);
 
-		this.minutesIntoHour += minutes;
-		while (this.minutesIntoHour >= 60) {
-			this.minutesIntoHour -= 60;
-			Messenger.Broadcast("HourPassed");
+			if (this.minutesIntoHour == 60) {
+				this.minutesIntoHour = 0;
+				Messenger.Broadcast("HourPassed");
+			}
 		}
 	}
 

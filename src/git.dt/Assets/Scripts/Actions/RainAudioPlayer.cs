@@ -60,6 +60,7 @@ public class RainAudioPlayer : MonoBehaviour {
                 {
                     rainVolume -= 0.001f;
                     targetRainVolume = 0;
+                    audiosource.volume = rainVolume;
                 }
                 else
                 {

@@ -14,11 +14,18 @@ public class RainModifier : MonoBehaviour {
 	private void OnEnable()
     {
         Messenger.AddListener("AboutMidNightBegins", OnAboutMidNightBegins);
+        Messenger<int>.AddListener("GameTimeMinutesPassed", OnGameTimeMinutesPassed);
     }
 
     private void OnDisable()
     {
         Messenger.RemoveListener("AboutMidNightBegins", OnAboutMidNightBegins);
+        Messenger<int>.RemoveListener("GameTimeMinutesPassed", OnGameTimeMinutesPassed);
+    }
+
+    private void OnGameTimeMinutesPassed(int minutes)
+    {
+        rain.ReduceRemainingCountBy(minutes);
     }
 
     private void OnAboutMidNightBegins()

@@ -125,6 +125,7 @@ public class GearTests : SceneTest
 			CanBeDrink drink = water.gameObject.AddComponent<CanBeDrink>();
 			drink.receiveCalories = 10;
 			drink.produceAfterDrinkingCompleted = bottles;
+			water.gameObject.AddComponent<Parasites>().oddsOfContainingParasites = 0;
 			creekWater = Item("Creek water", 1);
 			creekWater.gameObject.AddComponent<CanBeDrink>().produceAfterDrinkingCompleted = bottles;
 			creekWater.gameObject.AddComponent<Parasites>().oddsOfContainingParasites = 100;

@@ -22,7 +22,7 @@ public class MenuTests : SceneTest
 		Assert.Equal("ON (most recommende)", sound.settingText.text);
 		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal("60 FPS (default)", fps.settingText.text);
-		Assert.Equal(-1, Application.targetFrameRate);
+		Assert.Equal(60, Application.targetFrameRate);
 		Assert.Equal("CONDITIONS ARE: HARSH (intermediate)", conditions.survivalConditionsSettingsText.text);
 
 		sound.ToggleSetting();
@@ -89,6 +89,7 @@ public class MenuTests : SceneTest
 		Assert.True(score.UpdateHighScore());
 		Frame(301);
 		saveLoad.GameEnded();
+		Messenger.Broadcast("QuittingBackToMainMenu");
 		Assert.Equal(0, PlayerPrefs.GetInt("scenario_1_savegameexists"));
 
 		DisplayHighScore display = null;

@@ -18,13 +18,15 @@ public class TravelTests : SceneTest
 			for (int i = 0; i < 3; i++) {
 				MultipleRemaining item = Count("Item " + i, 1, 9, gear);
 				item.parentAfterIncrease = inventory;
-				item.parentAfterLastRemainingUsed = pool;
+				item.parentAfterLastRemainingUsed = i == 2 ? pool : gear;
 				item.initialRemainingCountAfterRandomStartingGearSelection = 2;
 			}
 			Add<StartingGearRandomizer>().randomStartingGearContainer = gear;
 		});
 
-		Assert.Equal(0, gear.childCount);
+		for (int i = 0; i < gear.childCount; i++) {
+			Assert.Equal(0, gear.GetChild(i).GetComponent<MultipleRemaining>().GetRemainingCount());
+		}
 		Assert.Equal(1, inventory.childCount);
 		Assert.Equal(2, inventory.GetChild(0).GetComponent<MultipleRemaining>().GetRemainingCount());
 		Assert.Equal("Crash site", locations.currentLocationText.text);

@@ -67,6 +67,7 @@ public class GenericActionHandler : MonoBehaviour
 		ActionResultContainer.SetActive(true);
         progressbarContainer.SetActive(false);
         showExhaustedModifier.SetActive(false);
+        showStaminaExhaustedModifier.SetActive(false);
 	}
 
     private void OnCookSomething()

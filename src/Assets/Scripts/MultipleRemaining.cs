@@ -175,11 +175,13 @@ public class MultipleRemaining : MonoBehaviour {
 		if (this.remainingCount < 0) {
 			this.remainingCount = 0;
 		}
-		this.UpdateParent ();
 	}
 	
 	public void IncreaseRemainingCountByOne () {
 		this.remainingCount = this.remainingCount + 1;
+		if (this.remainingCount > this.remainingMax) {
+			this.remainingCount = this.remainingMax;
+		}
 		this.UpdateParent ();
 	}
 

@@ -104,14 +104,10 @@ public class SelectedItemHandler : MonoBehaviour
         audiosource.Play();
 
         Parasites parasites = selectedGear.GetComponent<Parasites>();
-        if (parasites != null)
+        if (parasites != null && parasites.RollContainsParasites())
         {
-          if (parasites.RollContainsParasites())
-          {
-
-              Messenger.Broadcast("DrinkingSpoiledWater");
-              vibrateHandler.DoVibrate();
-          }
+          Messenger.Broadcast("DrinkingSpoiledWater");
+          vibrateHandler.DoVibrate();
         }
         else
         {

@@ -21,7 +21,7 @@ public class ToggleFPSsettings : MonoBehaviour {
 	
 	void UpdateFrameRate () {
 		if (HasSettingTurnedOn()) {
-			Application.targetFrameRate = -1;
+			Application.targetFrameRate = 60;
 		}
 		else {
 			Application.targetFrameRate = 30;

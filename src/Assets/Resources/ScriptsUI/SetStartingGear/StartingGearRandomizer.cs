@@ -28,7 +28,7 @@ public class StartingGearRandomizer : MonoBehaviour {
 		GameObject selecItemGO = selectedItem.gameObject;
 		
 		for (int i=0; i < itemCount; i++) {
-			Transform child = randomStartingGearContainer.GetChild(0);
+			Transform child = randomStartingGearContainer.GetChild(itemCount - 1 - i);
 			GameObject childGO = child.gameObject;
 			MultipleRemaining multipleremaining = childGO.GetComponent<MultipleRemaining>();
 			multipleremaining.ReduceRemainingCountToZero();

@@ -25,7 +25,7 @@ public class TrapCanProduce : MonoBehaviour {
 	}
 	
 	void OnHourPassed () {
-		if (remaining.HasOneOrMoreRemaining() && Random.Range(0,100) <= (chancesOfCatchingPerHour*remaining.GetRemainingCount())) {
+		if (remaining.HasOneOrMoreRemaining() && Random.Range(0,100) < (chancesOfCatchingPerHour*remaining.GetRemainingCount())) {
 			Produce();
 			Messenger.Broadcast("TrapWasTriggered");
 		}

@@ -104,6 +104,11 @@ public class SaveLoadGameHandler : MonoBehaviour {
 
     void SaveGame()
     {
+        if (autoSaveIsEnabled == false)
+        {
+            return;
+        }
+
         string key = "scenario_" + scenarioSaveSlot.ToString() + "_savegameexists";
         int val = 1;
 

@@ -71,6 +71,9 @@ public class CraftingRecipe : MonoBehaviour {
 	}
 
 	public int GetOdds() {
+		if (reducesSuccessOdds != null && reducesSuccessOdds.HasOneOrMoreRemaining ()) {
+			return oddsOfSuccess - reduceSuccessOddsBy;
+		}
 		return oddsOfSuccess;
 	}
 

@@ -26,16 +26,12 @@ public class EnergyModifier : MonoBehaviour {
 
 	void OnDrinkingSomething (int receiveCalories) {
 		if (receiveCalories > 0) {
-			int tryHighEnergyFirst = receiveCalories;
-
-			this.energy.IncreaseRemainingCount(tryHighEnergyFirst);
+			this.energy.IncreaseRemainingCount(receiveCalories);
 		}
 	}
 
 	void OnAteSomething (int receiveCalories) {
-		int tryHighEnergyFirst = receiveCalories;
-		
-		this.energy.IncreaseRemainingCount(tryHighEnergyFirst);
+		this.energy.IncreaseRemainingCount(receiveCalories);
 	}
 
 

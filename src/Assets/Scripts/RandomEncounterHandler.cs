@@ -50,10 +50,10 @@ public class RandomEncounterHandler : MonoBehaviour {
 			return; // no child!
 		}
 
-		int selectChild = (int)(Random.Range (0, childCount)); //(0 .. childCount-1)
+		int selectChild = Random.Range (0, childCount); //(0 .. childCount-1)
 
-		Transform get = randomEventPool.GetChild (selectChild);
-		currentEncounter = get.gameObject.GetComponent<RandomEncounter> ();
+		Transform child = randomEventPool.GetChild (selectChild);
+		currentEncounter = child.gameObject.GetComponent<RandomEncounter> ();
 
 
 	}

@@ -88,37 +88,37 @@ public class CraftingRecipe : MonoBehaviour {
 
 
 	public string GetYouHaveComponentsText() {
-		string get = string.Empty;
+		string text = string.Empty;
 
 		foreach (RequiredGear required in RequiresGear) {
-			get += required.GetYouHaveText () + ", ";
+			text += required.GetYouHaveText () + ", ";
 		}
 		foreach (RequiredGear required in ConsumesGear) {
-			get += required.GetYouHaveText () + ", ";
+			text += required.GetYouHaveText () + ", ";
 		}
-		if (get.Length > 2) {
-			get = get.Remove (get.Length - 2);
+		if (text.Length > 2) {
+			text = text.Remove (text.Length - 2);
 		}
 
-		return get;
+		return text;
 	}
 
 
 
 	public string GetConsumesItemsText() {
-		string get = string.Empty;
+		string text = string.Empty;
 
 		foreach (RequiredGear required in RequiresGear) {
-			get += required.GetConsumesText () + ", ";
+			text += required.GetConsumesText () + ", ";
 		}
 		foreach (RequiredGear required in ConsumesGear) {
-			get += required.GetConsumesText () + ", ";
+			text += required.GetConsumesText () + ", ";
 		}
-		if (get.Length > 2) {
-			get = get.Remove (get.Length - 2);
+		if (text.Length > 2) {
+			text = text.Remove (text.Length - 2);
 		}
 
-		return get;
+		return text;
 	}
 
 
@@ -153,8 +153,7 @@ public class CraftingRecipe : MonoBehaviour {
 		ReduceConsumesGear ();
 
 		// produce gear
-		MultipleRemaining produced = producesGear;
-		produced.IncreaseRemainingCount(amountToProduce);
+		producesGear.IncreaseRemainingCount(amountToProduce);
 
 	}
 

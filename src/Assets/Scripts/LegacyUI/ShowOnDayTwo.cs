@@ -30,8 +30,8 @@ public class ShowOnDayTwo : MonoBehaviour {
 		go.SetActive (showAfterDayTwo);
 	}
 
-	private void OnLoadedDaysSurvived(int miles) {
-		if (miles >= daysSurvivedMustBeAtLeast) {
+	private void OnLoadedDaysSurvived(int days) {
+		if (days >= daysSurvivedMustBeAtLeast) {
 			go.SetActive (showAfterDayTwo);
 		} else {
 			go.SetActive (showBeforeDayTwo);

@@ -25,7 +25,7 @@ public class StartingGearRandomizer : MonoBehaviour {
 		
 		int selectedItemNr = Random.Range(0,itemCount);
 		Transform selectedItem = randomStartingGearContainer.GetChild(selectedItemNr);
-		GameObject selecItemGO = selectedItem.gameObject;
+		GameObject selectedItemGO = selectedItem.gameObject;
 		
 		for (int i=0; i < itemCount; i++) {
 			Transform child = randomStartingGearContainer.GetChild(itemCount - 1 - i);
@@ -34,7 +34,7 @@ public class StartingGearRandomizer : MonoBehaviour {
 			multipleremaining.ReduceRemainingCountToZero();
 		}
 		
-		MultipleRemaining selectedMultipleRemaining = selecItemGO.GetComponent<MultipleRemaining>();
+		MultipleRemaining selectedMultipleRemaining = selectedItemGO.GetComponent<MultipleRemaining>();
 		selectedMultipleRemaining.IncreaseRemainingCountToAfterRandomizedStartingGearSelection();
 	}
 	

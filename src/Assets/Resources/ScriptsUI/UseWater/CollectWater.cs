@@ -87,8 +87,7 @@ public class CollectWater : MonoBehaviour {
 			singleConsumesChild.ReduceRemainingCountBy(amountToProduce);
 		}	
 		
-		MultipleRemaining producesSingleChild = producesGear;
-		producesSingleChild.IncreaseRemainingCount(amountToProduce);
+		producesGear.IncreaseRemainingCount(amountToProduce);
 	}
 	
 	void CollectWaterToOneBottle () {
@@ -97,8 +96,7 @@ public class CollectWater : MonoBehaviour {
 			singleConsumesChild.ReduceRemainingCountBy(singleConsumesGear.GetRequiredAmount());
 		}	
 		
-		MultipleRemaining producesSingleChild = producesGear;
-		producesSingleChild.IncreaseRemainingCount(amountToProduce);
+		producesGear.IncreaseRemainingCount(amountToProduce);
 	}
 	
 	void HandleRaincatcher () {

@@ -99,9 +99,9 @@ public class LocationHandler : MonoBehaviour
     {
         int amountOfNewLocationsToGenerate = currentLocation.GetNewLocationsToGenerateCount();
         // Start by hiding all generated location UI's
-        for (int putIndex = 0; putIndex < locationArea.Length; putIndex++)
+        for (int i = 0; i < locationArea.Length; i++)
         {
-            locationArea[putIndex].SetActive(false);
+            locationArea[i].SetActive(false);
         }
 
         for (int i = 0; i < amountOfNewLocationsToGenerate; i++)
@@ -127,9 +127,9 @@ public class LocationHandler : MonoBehaviour
             int count = currentLocation.findSomething.Length;
             if (count > 0)
             {
-                int cordageIndex = Random.Range(0, count);
+                int foundIndex = Random.Range(0, count);
 
-                MultipleRemaining foundBonus = currentLocation.findSomething[cordageIndex];
+                MultipleRemaining foundBonus = currentLocation.findSomething[foundIndex];
                 foundBonus.IncreaseRemainingCountByOne();
 
                 foundSomethingContainer.SetActive(true);

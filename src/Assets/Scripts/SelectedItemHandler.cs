@@ -149,8 +149,8 @@ public class SelectedItemHandler : MonoBehaviour
         audiosource.clip = selectedGearCanBeCooked.GetCookingClip();
         audiosource.Play();
 
-        GameObject[] insertAfterMe = selectedGearCanBeCooked.GetProducesPrefabs();
-        foreach (GameObject gearProducedGO in insertAfterMe)
+        GameObject[] producesPrefabs = selectedGearCanBeCooked.GetProducesPrefabs();
+        foreach (GameObject gearProducedGO in producesPrefabs)
         {       
             gearProducedGO.transform.parent = selectedGear.transform.parent;
             MultipleRemaining producesMultipleRemaining = gearProducedGO.GetComponent<MultipleRemaining>();
@@ -161,14 +161,14 @@ public class SelectedItemHandler : MonoBehaviour
 
         Messenger.Broadcast("CookSomething");
 
-        SelectGear(insertAfterMe[0]);
+        SelectGear(producesPrefabs[0]);
         Messenger.Broadcast("ProducedNewItems");
     }
 
     public void DisassembleSelectedGear()
     {
-        GameObject[] insertAfterMe = selectedGearCanBeDisassembled.GetProducesPrefabs();
-        foreach (GameObject gearProducedGO in insertAfterMe)
+        GameObject[] producesPrefabs = selectedGearCanBeDisassembled.GetProducesPrefabs();
+        foreach (GameObject gearProducedGO in producesPrefabs)
         {
             gearProducedGO.transform.parent = selectedGear.transform.parent;
             MultipleRemaining producesMultipleRemaining = gearProducedGO.GetComponent<MultipleRemaining>();
@@ -176,7 +176,7 @@ public class SelectedItemHandler : MonoBehaviour
         }
         ReduceSelectedGearRemainingCount();
 
-        SelectGear(insertAfterMe[0]);
+        SelectGear(producesPrefabs[0]);
         Messenger.Broadcast("ProducedNewItems");
 
     }
@@ -193,11 +193,11 @@ public class SelectedItemHandler : MonoBehaviour
         {
             selectedGearContainerUI.gameObject.SetActive(true);
 
-            CanBeDisassembled ccbd = selectedGear.GetComponent<CanBeDisassembled>();
-            if (ccbd)
+            CanBeDisassembled canBeDisassembled = selectedGear.GetComponent<CanBeDisassembled>();
+            if (canBeDisassembled)
             {
-                disassembleProducesText.text = ccbd.GetDisassembleVerb() + " TO GET:";
-                disassembleProducesItemsText.text = ccbd.GetProducesItemsText();
+                disassembleProducesText.text = canBeDisassembled.GetDisassembleVerb() + " TO GET:";
+                disassembleProducesItemsText.text = canBeDisassembled.GetProducesItemsText();
             }
             else
             {

@@ -7,12 +7,12 @@ public class TerrainTileGenerator : MonoBehaviour {
 
     // Use this for initialization
     void Start() {
-        Sprite terrainTypes = image[UnityEngine.Random.Range(0, image.Length)];
+        Sprite terrainSprite = image[UnityEngine.Random.Range(0, image.Length)];
 
         Image terrainRenderer = gameObject.GetComponent<Image>();
 
 
-        terrainRenderer.sprite = terrainTypes;
+        terrainRenderer.sprite = terrainSprite;
     }
 
     // Update is called once per frame

@@ -44,7 +44,7 @@ public class ScavengeHandler : MonoBehaviour {
 
         int woodAmount = 1;
 
-        MultipleRemaining foundItemGO = null;
+        MultipleRemaining foundItem = null;
         bool hasLightsource = false;
         bool foundSomethingBesidesFood = false;
 
@@ -82,12 +82,12 @@ public class ScavengeHandler : MonoBehaviour {
         {
 
 
-            foundItemGO = FindItem();
+            foundItem = FindItem();
 
 
-            info = info + " and " + foundItemGO.gameObject.name.ToLower();
+            info = info + " and " + foundItem.gameObject.name.ToLower();
 
-            if(foundItemGO.gameObject.name == wood.gameObject.name)
+            if(foundItem.gameObject.name == wood.gameObject.name)
             {
                 info = "Found wood (" + (woodAmount+1) + ")";
             }
@@ -114,16 +114,16 @@ public class ScavengeHandler : MonoBehaviour {
     {
         int itemsCount = foragingGetsYouItem.Length;
 
-        MultipleRemaining foundItemGo = foragingGetsYouItem[Random.Range(0, itemsCount)];
+        MultipleRemaining foundItem = foragingGetsYouItem[Random.Range(0, itemsCount)];
 
-        if(foundItemGo.ReachedMaxRemaining())
+        if(foundItem.ReachedMaxRemaining())
         {
             wood.IncreaseRemainingCountByOne();
             return wood;
         }
 
-        foundItemGo.IncreaseRemainingCountByOne();
+        foundItem.IncreaseRemainingCountByOne();
 
-        return foundItemGo;
+        return foundItem;
     }
 }

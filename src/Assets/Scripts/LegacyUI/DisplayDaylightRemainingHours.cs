@@ -38,8 +38,8 @@ public class DisplayDaylightRemainingHours : MonoBehaviour
 
 		if (IsDay () == true) {
 
-			float d = minutesPassed.GetRemainingCount () - 720;
-			int hours = Mathf.CeilToInt (d / 60f);
+			float daylightMinutes = minutesPassed.GetRemainingCount () - 720;
+			int hours = Mathf.CeilToInt (daylightMinutes / 60f);
 
 			if (hours == 0) {
 				hoursOrMinutesText = "LESS THAN 1 HOUR DAYLIGHT";
@@ -52,8 +52,8 @@ public class DisplayDaylightRemainingHours : MonoBehaviour
 			nightBackgroundGO.SetActive (false);
 		} else {
 
-			float h = minutesPassed.GetRemainingCount ();
-			int hours = Mathf.CeilToInt (h / 60f);
+			float darknessMinutes = minutesPassed.GetRemainingCount ();
+			int hours = Mathf.CeilToInt (darknessMinutes / 60f);
 			if (hours == 0) {
 				hoursOrMinutesText = "1 HOUR DARKNESS REMAINING";
 			} else if (hours == 1) {

@@ -74,7 +74,7 @@ public class CalculateCarryingCapacity : MonoBehaviour {
 			totalWeight += CalculateInventorySpaceTaken(inventory);
 		}
 
-		float progress = ((float)totalWeight / (float)allowedTotalWeight);
+		float progress = ((float)totalWeight / allowedTotalWeight);
 		progress *= 100;
 		int flooredProgress = Mathf.FloorToInt(progress * 4);
 		if (flooredProgress > 400) {

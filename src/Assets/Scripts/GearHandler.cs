@@ -187,8 +187,7 @@ public class GearHandler : MonoBehaviour
 
 	private int GetTotalAmountOfPages()
 	{
-		int totalAmountOfPages = Mathf.CeilToInt((float)currentGearContainer.childCount / 4f);
-		return totalAmountOfPages;
+		return Mathf.CeilToInt(currentGearContainer.childCount / 4f);
 	}
 
 	public void TurnPreviousInventoryPage()

@@ -21,8 +21,7 @@ public class LoadScenario : MonoBehaviour {
 	public void StartNewGame (int scenarioSaveSlot) {
 		if (!triggered) {
 			var key = "scenario_" + scenarioSaveSlot.ToString() + "_savegameexists";
-			int val = 0;
-			PlayerPrefs.SetInt(key, val);
+			PlayerPrefs.SetInt(key, 0);
 
 			triggered = true;
 			StartCoroutine("LoadNextLevelDelay");

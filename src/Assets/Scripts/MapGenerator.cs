@@ -43,8 +43,7 @@ public class MapGenerator : MonoBehaviour {
 			// tell the mapTile that no lakes should be generated
 			previousMapTileComponent.RemoveLakes();
 		}
-		GameObject nextMaptile = null;
-		nextMaptile = previousMapTileComponent.getNextTerrain();
+		GameObject nextMaptile = previousMapTileComponent.getNextTerrain();
 		if (nextMaptile.GetComponent<MapTile>().terrainType == "Mountains") {
 			currentAmountOfMountains++;
 		}

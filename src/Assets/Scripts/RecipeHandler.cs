@@ -42,21 +42,20 @@ public class RecipeHandler : MonoBehaviour
 
 	public void Craft ()
 	{ 
-		Craftable s = selectedRecipe;
-		int craftingTimeMinutesRequired = s.GetCraftingTimeMinutesRequired ();
+		int craftingTimeMinutesRequired = selectedRecipe.GetCraftingTimeMinutesRequired ();
 
-		string titleOnCraft = "CRAFTING " + s.GetRecipeTitle ();
-		string resultName = s.GetProducesGear ().gameObject.name;
+		string titleOnCraft = "CRAFTING " + selectedRecipe.GetRecipeTitle ();
+		string resultName = selectedRecipe.GetProducesGear ().gameObject.name;
 		string resultOnCraft = "YOU GOT " + resultName;
 		genericActionHandler.ShowActionUI (titleOnCraft, resultOnCraft, craftingTimeMinutesRequired, craftingAudioClip);
 
-		foreach (RequiredGear consumption in s.GetConsumesGear()) {
+		foreach (RequiredGear consumption in selectedRecipe.GetConsumesGear()) {
 			MultipleRemaining remaining = consumption.GetRemaining ();
 			remaining.ReduceRemainingCountBy (consumption.GetRequiredAmount ());
 		}
 
-		MultipleRemaining producesGear = s.GetProducesGear ();
-		producesGear.IncreaseRemainingCount (s.GetAmountToProduce());
+		MultipleRemaining producesGear = selectedRecipe.GetProducesGear ();
+		producesGear.IncreaseRemainingCount (selectedRecipe.GetAmountToProduce());
 
 		ResetRecipe ();
 

@@ -39,10 +39,7 @@ public class RainModifier : MonoBehaviour {
 
         if(rainProbability < 50)
         {
-            int val = 0;
-            val = 30 + Random.Range(0, 600);
-
-            rain.SetRemainingCountTo(val);
+            rain.SetRemainingCountTo(30 + Random.Range(0, 600));
         }
     }
 }

@@ -15,9 +15,6 @@ public class SumMultipleRemaining : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        int remValue = 0;
-
-        remValue = a.GetRemainingCount() + b.GetRemainingCount();
-        remaining.SetRemainingCountTo(remValue);
+        remaining.SetRemainingCountTo(a.GetRemainingCount() + b.GetRemainingCount());
     }
 }

@@ -55,9 +55,8 @@ public class SaveLoadLocation : MonoBehaviour {
 		
 
 	private void OnStartedNewGame() {
-		int nextIndex = 0;
 		locationHandler.SetStartingLocation (locationHandler.startingLocation);
-		currentLocationIndex = nextIndex;
+		currentLocationIndex = 0;
 	}
 
 	private void OnSaveGame(int scenario) {

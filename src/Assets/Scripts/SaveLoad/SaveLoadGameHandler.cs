@@ -7,7 +7,7 @@ public class SaveLoadGameHandler : MonoBehaviour {
     public float secondsBetweenAutoSaves = 30;
 
     public float nextAutoSaveTime;
-    bool testFirstFrameCompleted;
+    bool firstFrameCompleted;
 
     private void OnEnable()
     {
@@ -37,9 +37,9 @@ public class SaveLoadGameHandler : MonoBehaviour {
 
     void LateUpdate()
     {
-        if(testFirstFrameCompleted == false)
+        if(firstFrameCompleted == false)
         {
-            testFirstFrameCompleted = true;
+            firstFrameCompleted = true;
 
             if (SaveGameExists())
             {
@@ -78,8 +78,7 @@ public class SaveLoadGameHandler : MonoBehaviour {
     {
         autoSaveIsEnabled = false;
         string key = "scenario_" + scenarioSaveSlot.ToString() + "_savegameexists";
-        int val = 0;
-        PlayerPrefs.SetInt(key, val);
+        PlayerPrefs.SetInt(key, 0);
     }
 
     public void SaveWhenGoingToQuitScreen()
@@ -110,10 +109,9 @@ public class SaveLoadGameHandler : MonoBehaviour {
         }
 
         string key = "scenario_" + scenarioSaveSlot.ToString() + "_savegameexists";
-        int val = 1;
 
         Messenger<int>.Broadcast("SaveGame", scenarioSaveSlot);
-        PlayerPrefs.SetInt(key, val);
+        PlayerPrefs.SetInt(key, 1);
     }
 
     void LoadGame()
